@@ -1,0 +1,6 @@
+namespace MSFileReaderLib
+{
+    public interface IXRawfile4
+    {
+    }
+}
