@@ -5,12 +5,12 @@ namespace MSFileReaderLib
 {
     /// <summary>
     /// The GUID must equal the interface ID the component registers, because a cast to this
-    /// interface asks for that ID and throws if it doesn't match. With no InterfaceType attribute
-    /// the interface is dual. Declaration order therefore fixes the vtable slots, and each DispId
-    /// must match the component's dispatch ID. Reordering or renumbering members calls the wrong
-    /// method.
+    /// interface asks for that ID and throws if it doesn't match. Calls go through IDispatch, so
+    /// only the DispIds count: each must match the component's dispatch ID. Renumbering members
+    /// calls the wrong method.
     /// </summary>
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("06F53853-E43C-4F30-9E5F-D1B3668F0C3C")]
     public interface IXRawfile5 : IXRawfile4
     {
